@@ -57,11 +57,12 @@ public class SoundEffectsHelper : MonoBehaviour {
 		//カスタムスキン
 		GUI.skin = customSkin;
 
-		// OnGUI can run several times per frame, and Mute is flipped on every call.
+		if(GUI.Button(new Rect(5,5,Screen.width/10,Screen.height/5.0f),showTexture)){
 		if(Mute==true){
 			Mute=false;
 		}else{
 			Mute=true;
+		}
 		}
 
 		//ミュートだったらミュートテクスチャー

@@ -15,6 +15,7 @@ public class Tests
 		PlayerScript.startTime = 3.2f;
 		HealthScript.goal = false;
 		HealthScript.playergoal = HealthScript.opponentgoal = 0;
+		SoundEffectsHelper.Mute = false;
 		UnityEngine.Random.seed = 1;
 	}
 
@@ -123,6 +124,17 @@ public class Tests
 	{
 		Assert.Contains("load Menu", Do("scene Scene1", "frames 150", "enter LeftGoal", "escape", "frames 1"));
 		Assert.Equal((0, 0, 60f, 3.2f), (HealthScript.playergoal, HealthScript.opponentgoal, PlayerScript.time, PlayerScript.startTime));
+	}
+
+	[Fact]
+	public void SoundButtonTogglesMuteAndItsTexture()
+	{
+		Func<string> shown = () => ((Texture)typeof(SoundEffectsHelper).GetField("showTexture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(SoundEffectsHelper.Instance)).name;
+		Assert.Contains("sound on", Do("scene Scene1", "frames 3"));
+		Assert.Contains("sound off", Do("tap 40 40", "frames 1"));
+		Assert.Equal("Mute", shown());
+		Assert.Contains("sound on", Do("tap 40 40", "frames 1"));
+		Assert.Equal("Sound", shown());
 	}
 
 	[Fact]
