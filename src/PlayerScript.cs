@@ -138,16 +138,19 @@ public class PlayerScript : MonoBehaviour {
 			}
 			time=0;
 
-			notsoundMade=true;
 			if(HealthScript.playergoal>HealthScript.opponentgoal){
 				ResultGo.GetComponent<GUIText>().text ="You Win!";
+				if(!notsoundMade) setWin(getWin()+1);
 			}else if(HealthScript.playergoal < HealthScript.opponentgoal){
 				ResultGo.GetComponent<GUIText>().text ="You Lose!";
+				if(!notsoundMade) setLose(getLose()+1);
 			}else if(HealthScript.playergoal == HealthScript.opponentgoal){
 				ResultGo.GetComponent<GUIText>().text ="Match Tied!";
+				if(!notsoundMade) setTie(getTie()+1);
 			
 
 			}
+			notsoundMade=true;
 			call();
 		}else{
 

@@ -104,10 +104,11 @@ public class Tests
 	}
 
 	[Fact]
-	public void FullTimeShowsTheResultThenLoadsGameOver()
+	public void FullTimeShowsAndCountsTheResultOnceThenLoadsGameOver()
 	{
-		foreach (var (player, opponent, result) in new[] { (1, 0, "You Win!"), (0, 1, "You Lose!"), (0, 0, "Match Tied!") })
+		foreach (var (player, opponent, result, count) in new[] { (1, 0, "You Win!", "Win"), (0, 1, "You Lose!", "Lose"), (0, 0, "Match Tied!", "Tie") })
 		{
+			int before = PlayerPrefs.GetInt(count);
 			PlayerScript.time = 60;
 			PlayerScript.startTime = 3.2f;
 			HealthScript.playergoal = player;
@@ -115,6 +116,7 @@ public class Tests
 			var end = Do("scene Scene1", "frames 3200");
 			Assert.Contains("Time \"0 : 0\"  Goal \"" + player + " - " + opponent + "\"  Result \"" + result + "\"", end);
 			Assert.Single(Regex.Matches(end + Do("frames 10"), "play endwhistle"));
+			Assert.Equal(before + 1, PlayerPrefs.GetInt(count));
 			Assert.Contains("load GameOver", Do("frames 200"));
 		}
 	}
