@@ -22,15 +22,13 @@ public class Opponent : MonoBehaviour {
 			randomNum=Random.Range(0,3);
 			if(randomNum!=0){
 			if(MoveBallScript.ballPosition.x>this.transform.position.x){
-				// The y component is set to the opponent's y position rather than a speed, so it
-				// becomes vertical velocity once applied in FixedUpdate.
-				movement=new Vector2(speed.x*1,this.transform.position.y);
+				movement=new Vector2(speed.x*1,0);
 			
 			}else{
-				movement = new Vector2(speed.x * -1, transform.position.y);
+				movement = new Vector2(speed.x * -1, 0);
 			}
 			}else{
-				movement = new Vector2 (speed.x*-1,transform.position.y);
+				movement = new Vector2 (speed.x*-1,0);
 			}
 			countdown_move=2;
 	}

@@ -86,9 +86,9 @@ public class Tests
 	{
 		Func<int, string[]> moves = n => Enumerable.Range(0, n).Select(i => Regex.Match(Do("frames 10"), @"Opponent at \S+ \S+ moving (.*)").Groups[1].Value).Distinct().ToArray();
 		Do("scene Scene1");
-		Assert.Equal(new[] { "(0.00, 0.00)", "(-5.00, -3.00)", "(5.00, -3.00)", "(0.00, 40.00)" }.OrderBy(m => m), moves(200).OrderBy(m => m));
+		Assert.Equal(new[] { "(0.00, 0.00)", "(-5.00, 0.00)", "(5.00, 0.00)", "(0.00, 40.00)" }.OrderBy(m => m), moves(200).OrderBy(m => m));
 		Do("put Ball -6 0", "frames 100");
-		Assert.DoesNotContain("(5.00, -3.00)", moves(100));
+		Assert.DoesNotContain("(5.00, 0.00)", moves(100));
 	}
 
 	[Fact]
