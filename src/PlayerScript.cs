@@ -85,9 +85,6 @@ public class PlayerScript : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		float h= Input.GetAxis("Horizontal");
-		float v= Input.GetAxis("Vertical");
-		
 		// Only the first touch is read; a touch outside both side zones leaves inputx at its last
 		// value.
 		if(Input.GetKeyUp("space")||Input.touchCount>0){

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static string keyUp; // host: key released this frame
 		public static KeyCode? keyDown; // host: key pressed this frame
 
-		public static float GetAxis(string axis) => 0;
 		public static bool GetKeyUp(string key) => key == keyUp;
 		public static bool GetKeyDown(KeyCode key) => key == keyDown;
 		public static int touchCount => touches.Length;
