@@ -15,7 +15,7 @@ public class PlayerScript : MonoBehaviour {
 	public Texture jumpTexture;
 	public static float time = 60;
 	public static float startTime = 3.2f;
-	public static bool notsoundMade=false;
+	public static bool soundMade=false;
 	public GUISkin customSkin;
 	private float inputx;
 	private float inputy;
@@ -56,7 +56,7 @@ public class PlayerScript : MonoBehaviour {
 	void Start () {
 		anim = GetComponent<Animator>();
 		anim.SetBool("Running", true);
-		notsoundMade = false;
+		soundMade = false;
 	}
 
 	void OnDestroy(){
@@ -126,28 +126,28 @@ public class PlayerScript : MonoBehaviour {
 
 		}
 
-		// This runs every frame once time is up, so notsoundMade limits the whistle to one play,
+		// This runs every frame once time is up, so soundMade limits the whistle to one play,
 		// while call adds another WaitScript every frame.
 		if(time<=0){
 
-			if(!notsoundMade){
+			if(!soundMade){
 				SoundEffectsHelper.Instance.MakeEndWhistleSound();
 			}
 			time=0;
 
 			if(HealthScript.playergoal>HealthScript.opponentgoal){
 				ResultGo.GetComponent<GUIText>().text ="You Win!";
-				if(!notsoundMade) setWin(getWin()+1);
+				if(!soundMade) setWin(getWin()+1);
 			}else if(HealthScript.playergoal < HealthScript.opponentgoal){
 				ResultGo.GetComponent<GUIText>().text ="You Lose!";
-				if(!notsoundMade) setLose(getLose()+1);
+				if(!soundMade) setLose(getLose()+1);
 			}else if(HealthScript.playergoal == HealthScript.opponentgoal){
 				ResultGo.GetComponent<GUIText>().text ="Match Tied!";
-				if(!notsoundMade) setTie(getTie()+1);
+				if(!soundMade) setTie(getTie()+1);
 			
 
 			}
-			notsoundMade=true;
+			soundMade=true;
 			call();
 		}else{
 
