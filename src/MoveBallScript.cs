@@ -25,9 +25,8 @@ public class MoveBallScript : MonoBehaviour
 	
 		if (HealthScript.goal == true) // no movement once a goal is flagged
 			{
-		    	// Normalizing a zero vector gives zero, so velocity is cleared every frame while
-		    	// the goal flag stays set.
-		    	GetComponent<Rigidbody2D>().velocity = new Vector2(0,0).normalized;		
+		    	// Velocity is cleared every frame while the goal flag stays set.
+		    	GetComponent<Rigidbody2D>().velocity = Vector2.zero;		
 			}
 	}
 
@@ -42,8 +41,8 @@ public class MoveBallScript : MonoBehaviour
         SoundEffectsHelper.Instance.MakeKickSound();
 	   		if (otherCollider.gameObject.name == "Player")
 	   	    {
-			   float y = hitFactory(transform.position, otherCollider.transform.position, otherCollider.collider.bounds.size.y);
-			   float x = hitFactorx(transform.position, otherCollider.collider.bounds.size.x, otherCollider.transform.position);
+			   float y = hitFactorY(transform.position, otherCollider.transform.position, otherCollider.collider.bounds.size.y);
+			   float x = hitFactorX(transform.position, otherCollider.collider.bounds.size.x, otherCollider.transform.position);
 			
 			   Vector2 dir = new Vector2(x, y).normalized; // get the direction reactive to other collider
 			   GetComponent<Rigidbody2D>().velocity = dir * speed; // set speed
@@ -59,8 +58,8 @@ public class MoveBallScript : MonoBehaviour
 	   		
 	   		else if (otherCollider.gameObject.name == "Opponent")
 	   		{
-	   			float y = hitFactory(transform.position, otherCollider.transform.position, otherCollider.collider.bounds.size.y);
-			    float x = hitFactorx(transform.position, otherCollider.collider.bounds.size.x, otherCollider.transform.position);
+	   			float y = hitFactorY(transform.position, otherCollider.transform.position, otherCollider.collider.bounds.size.y);
+			    float x = hitFactorX(transform.position, otherCollider.collider.bounds.size.x, otherCollider.transform.position);
 			
 			    Vector2 dir = new Vector2(x, y).normalized; // get the direction reactive to other collider
 			    GetComponent<Rigidbody2D>().velocity = dir * speed; // set speed
@@ -75,13 +74,13 @@ public class MoveBallScript : MonoBehaviour
 	
 	// use these helper functions to get the direction 
 	// the ball will bounce off the players
-	float hitFactory(Vector2 ballPos, Vector2 racketPos, float racketHeight) // this function determines the angle of deflection on collider
+	float hitFactorY(Vector2 ballPos, Vector2 racketPos, float racketHeight) // this function determines the angle of deflection on collider
 	{
 		// A ball 1 unit above the centre of a 4-unit paddle gives 0.25; the edges give about ±0.5.
 		return (ballPos.y - racketPos.y) / racketHeight;
 	}
 	
-	float hitFactorx(Vector2 ballPos, float racketWidth, Vector2 racketPos)   // this function determines the angle of deflection on collider
+	float hitFactorX(Vector2 ballPos, float racketWidth, Vector2 racketPos)   // this function determines the angle of deflection on collider
 	{
 		return (ballPos.x - racketPos.x) / racketWidth;
 	}
